@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class reloadgame : MonoBehaviour
+{
+	public reloadgame()
+	{
+	}
+
+	private void Start()
+	{
+		// Loads build index 0; if that scene holds this component, it reloads endlessly.
+		Application.LoadLevel(0);
+	}
+	
+	private void Update()
+	{
+	}
+}
