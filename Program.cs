@@ -1,4 +1,4 @@
-// The start: does the engine's part, building the levels, calling Awake, Start and Update, and feeding typed input.
+// The start: builds the levels, sends Awake, Start and Update, and feeds typed input, as the engine would.
 using System;
 using Taldatra;
 using UnityEngine;

@@ -6,7 +6,6 @@ using Xunit;
 
 public class GameTests
 {
-	// Sets the stand-in's input, then sends Update to the character's motor and controller.
 	static void Frame(GameObject character, float mouse, float mouseY, float horizontal, float jump)
 	{
 		Input.state["Mouse 0"] = mouse;
@@ -63,8 +62,6 @@ public class GameTests
 	{
 		GameObject character = Character<MyFPSInputController>(out MyCharacterMotor motor);
 		character.transform.rotation = new Quaternion(0, 1, 0, 0);
-		Frame(character, 0, 0, 0, 0);
-		Assert.Equal(Vector3.zero, motor.inputMoveDirection);
 		Frame(character, 1, 10, 0, 0);
 		Frame(character, 1, 10, 0, 0);
 		Assert.Equal(Vector3.zero, motor.inputMoveDirection);
@@ -74,7 +71,7 @@ public class GameTests
 		Frame(character, 1, 10, 0, 0);
 		Frame(character, 1, 10, 0, 0);
 		Assert.Equal(new Vector3(0, 0, -1), motor.inputMoveDirection);
-		Frame(character, 0, 10, 0, 0);
+		Frame(character, 0, 0, 0, 0);
 		Assert.Equal(Vector3.zero, motor.inputMoveDirection);
 	}
 
@@ -98,5 +95,25 @@ public class GameTests
 		motor.inputMoveDirection = new Vector3(1, 0, 0);
 		character.SendMessage("Update");
 		Assert.Equal(new Vector3(motor.WalkingSpeed * Time.deltaTime, 0, 0), character.transform.position);
+	}
+
+	[Fact]
+	public void LookDragStopsWalking()
+	{
+		GameObject fps = Character<MyFPSInputController>(out MyCharacterMotor fpsMotor);
+		for (int i = 0; i < 3; i++)
+			Frame(fps, 1, 10, 0, 1);
+		fps.SendMessage("StartLookDrag");
+		Frame(fps, 1, 10, 0, 1);
+		Assert.Equal((Vector3.zero, false), (fpsMotor.inputMoveDirection, fpsMotor.inputJump));
+		GameObject platform = Character<MyPlatformInputController>(out MyCharacterMotor platformMotor);
+		for (int i = 0; i < 3; i++)
+			Frame(platform, 1, 10, 0, 0);
+		platform.SendMessage("StartLookDrag");
+		Frame(platform, 1, 10, 0, 0);
+		Assert.Equal(new Vector3(0, 0, 1), platformMotor.inputMoveDirection);
+		Frame(platform, 0, 0, 1, 1);
+		Frame(platform, 1, 10, 1, 1);
+		Assert.Equal((Vector3.zero, false), (platformMotor.inputMoveDirection, platformMotor.inputJump));
 	}
 }

@@ -55,13 +55,13 @@ public class MyFPSInputController : MonoBehaviour
                 this.LookingUpDown = false;
                 this.HoldTime = 0;
             }
-        // Returning early leaves the motor's move and jump inputs at whatever the last frame
-        // wrote.
         if (this.LookingUpDown)
             {
+                this.motor.inputMoveDirection = Vector3.zero;
+                this.motor.inputJump = false;
                 return;
             }
-        // HoldTime is 1 on the first pressed frame, so walking starts on the fourth. Mouse Y
+        // HoldTime is 1 on the first pressed frame, so walking starts on the third. Mouse Y
         // accumulates, so two units a frame for ten frames gives speed 1.0.
         if (this.HoldTime > 2)
             {
@@ -140,6 +140,8 @@ public class MyPlatformInputController : MonoBehaviour
             }
         if (this.LookingUpDown)
             {
+                this.motor.inputMoveDirection = Vector3.zero;
+                this.motor.inputJump = false;
                 return;
             }
         if (this.HoldTime > 2)
