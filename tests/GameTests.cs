@@ -78,7 +78,7 @@ public class GameTests
 	[Fact]
 	public void JumpButtonJumpsAndLands()
 	{
-		GameObject character = Character<MyPlatformInputController>(out MyCharacterMotor motor);
+		GameObject character = Character<MyPlatformInputController>(out _);
 		Frame(character, 0, 0, 0, 1);
 		Frame(character, 0, 0, 0, 0);
 		Assert.True(character.transform.position.y > 0);
