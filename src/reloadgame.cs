@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class reloadgame : MonoBehaviour
 {
-	public reloadgame()
-	{
-	}
-
 	private void Start()
 	{
 		// Loads build index 0; if that scene holds this component, it reloads endlessly.

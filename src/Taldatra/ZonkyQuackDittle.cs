@@ -4,10 +4,6 @@ namespace Taldatra
 {
 	public class ZonkyQuackDittle : MonoBehaviour
 	{
-		public ZonkyQuackDittle()
-		{
-		}
-
 		/// <summary>
 		/// Uses MonoBehaviour's static print, so this runs without any instance in the scene.
 		/// </summary>
