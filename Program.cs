@@ -1,4 +1,4 @@
-// The start: builds the levels, sends Awake, Start and Update, and feeds typed input, as the engine would.
+// Does what the engine would: builds the levels, sends Awake, Start and Update, and feeds typed input.
 using System;
 using Taldatra;
 using UnityEngine;

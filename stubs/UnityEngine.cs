@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: only the members that the scripts and the start call.
+// A plain stand-in for the Unity engine: only the members that the scripts and Program.cs call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -53,7 +53,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Set by the start (and tests): "Mouse 0", "Mouse Y", "Horizontal", "Jump"; a button is held when not 0.
+		// Set by Program.cs (and tests): "Mouse 0", "Mouse Y", "Horizontal", "Jump"; a button is held when not 0.
 		public static Dictionary<string, float> state = new Dictionary<string, float>();
 
 		public static float GetAxis(string axisName) => state.GetValueOrDefault(axisName);
